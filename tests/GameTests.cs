@@ -130,6 +130,10 @@ public class GameTests : IDisposable
         Game.Load();
         Engine.Frame();
         Assert.Equal(Russian.MENU_STRING_START_RESEARCH, Engine.shown[0]);
+
+        Run("click " + Russian.MENU_STRING_SETTINGS, "click Français", "click " + French.MENU_STRING_BACK);
+        Engine.Frame();
+        Assert.DoesNotContain(English.MENU_STRING_SETTINGS, Engine.shown);
     }
 
     [Fact]
@@ -294,6 +298,17 @@ public class GameTests : IDisposable
         }
         Assert.InRange(GlobalClass.instance.getMapSize(), 23, 59);
         Assert.Equal(room, GlobalClass.instance.getDeadDoctorIdRoom());
+
+        // Three rooms on it is removed; a step back brings it back, with the doctor.
+        string deeper = room;
+        for (int step = 0; step < 3; step++)
+        {
+            deeper = OpenAll(deeper);
+            Stay(deeper);
+        }
+        Assert.False(Active(room));
+        Stay(GlobalClass.instance.getScpRoomFromMap(GlobalClass.instance.getMapSize() - 2).getRoomId());
+        Assert.True(Active(room + "/dead_dr"));
     }
 
     [Fact]
@@ -309,6 +324,8 @@ public class GameTests : IDisposable
         Run("wait 0.5");
         Assert.False(Active(room + "/Ghost_dr_29"));
         Assert.False(GlobalClass.instance.flashlightIsOn());
+        Engine.Frame();
+        Assert.InRange(GameObject.Find("Player/Main Camera/FlashLightPoint").light.intensity, 0f, 0.05f);
         Run("wait 0.1");
         Assert.Equal(0f, flashLight.intensity, 3);
 
@@ -322,6 +339,15 @@ public class GameTests : IDisposable
         Assert.True(GlobalClass.instance.flashlightIsOn());
         Run("wait 15");
         Assert.InRange(flashLight.intensity, 0.7f, 0.77f);
+    }
+
+    [Fact]
+    public void ARestartWhileTheFlashlightIsOutStillBringsItBack()
+    {
+        EnterHouse();
+        Open(MAIN_ROOM, 'L');
+        Run("wait 1.6", "key Escape", "click Restart Research", "wait 2");
+        Assert.True(GlobalClass.instance.flashlightIsOn());
     }
 
     [Fact]

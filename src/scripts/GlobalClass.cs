@@ -264,6 +264,9 @@ public class GlobalClass : MonoBehaviour {
 			GameObject scp167Clone = (GameObject)Instantiate(scp167RoomObject, scpRoom.getRoomPosition(), Quaternion.Euler(rotateVector));
 			scp167Clone.name = scpRoom.getRoomId();
 			scp167Clone.GetComponent<ScpOptions>().scpRoom = scpRoom;
+			if(scpRoom.getRoomId() == deadDoctorIdRoom) {
+				scp167Clone.transform.FindChild("dead_dr").gameObject.SetActive(true);
+			}
 			
 			MAZE_DIRECTIONS parentDirection = fullWayArray[getMapSize() - 2].getDirectionFromParent();
 			MAZE_DIRECTIONS childDirection  = invertDirection(scpRoom.getDirectionFromParent());
@@ -593,7 +596,7 @@ public class GlobalClass : MonoBehaviour {
 		} else {
 			float lerp 							= Mathf.Clamp ( 1.0f - ( flashLightLerpTime - Time.time ) / FLASHLIGHT_OFF_SPEED, 0.0f, 1.0f );
 			flashLightSpot.light.intensity 		= Mathf.Lerp(1.47f, 0f, lerp);
-			flashLightPoint.light.intensity 	= Mathf.Lerp(0.5f, 0f, lerp);
+			flashLightPoint.light.intensity 	= Mathf.Lerp(0.05f, 0f, lerp);
 		}
 		// Опускание фонаря END //
 				

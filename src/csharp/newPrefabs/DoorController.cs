@@ -170,7 +170,7 @@ public class DoorController : MonoBehaviour
         getNewScpObjectToSCene(newRoom, newPosition);
         GameObject ghostGameObject = newGameObject.transform.FindChild("Ghost_dr_0").gameObject;
         GameObject ghost2GameObject = newGameObject.transform.FindChild("Ghost_dr_29").gameObject;
-        StartCoroutine(Wait(0.5f, ghostGameObject, ghost2GameObject));
+        globalClass.StartCoroutine(Wait(0.5f, ghostGameObject, ghost2GameObject));
     }
 
     private IEnumerator Wait(float duration, GameObject objectForChangeState, GameObject objectForChangeStateAfter)

@@ -37,7 +37,7 @@ public class GuiController : MonoBehaviour {
 	//-------------------------------------------------------//	
 	// Создание текселей на экране //
 	private void OnGUI () {
-		if(LanguageController.MENU_TEXTURE_NAME.Equals("Textures/Description/SCP-167_description_th")) {
+		if(LanguageController.MENU_TEXTURE_NAME.Equals(Thai.MENU_TEXTURE_NAME)) {
 			currentFont 		= defaultThaiFont;
 			currentFontSize = (int)(DEFAULT_FONT_SIZE * screenCoefficient);
 		} else {
@@ -79,33 +79,33 @@ public class GuiController : MonoBehaviour {
 			GUILayout.BeginHorizontal();
 				GUILayout.BeginVertical();	// Первая колонка с языками //
 					setFontName(defaultFont);
-					if(GUILayout.Button("中国语文")) {
+					if(GUILayout.Button(Chinese.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.CHINESE);
 					}
-					if(GUILayout.Button("English")) {
+					if(GUILayout.Button(English.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.ENGLISH);
 					}
-					if(GUILayout.Button("Français")) {
+					if(GUILayout.Button(French.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.FRENCH);
 					}
-					if(GUILayout.Button("日本語")) {
+					if(GUILayout.Button(Japanese.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.JAPANESE);
 					}
-					if(GUILayout.Button("한국의")) {
+					if(GUILayout.Button(Korean.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.KOREAN);
 					}
-					if(GUILayout.Button("Polski")) {
+					if(GUILayout.Button(Polish.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.POLISH);
 					}
-					if(GUILayout.Button("Русский")) {
+					if(GUILayout.Button(Russian.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.RUSSIAN);
 					}
 					setFontName(defaultThaiFont);
-					if(GUILayout.Button("ภาษาไทย")) {
+					if(GUILayout.Button(Thai.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.THAI);
 					}
 					setFontName(defaultFont);
-					if(GUILayout.Button("Українська")) {
+					if(GUILayout.Button(Ukrainian.MENU_LANGUAGE_NAME)) {
 						LanguageController.SetLanguage(LanguageController.LanguageType.UKRAINIAN);
 					}
 				GUILayout.EndVertical();
@@ -113,7 +113,7 @@ public class GuiController : MonoBehaviour {
 					showQualitySettings();
 				GUILayout.EndVertical();
 			GUILayout.EndHorizontal();
-			if(LanguageController.MENU_TEXTURE_NAME.Equals("Textures/Description/SCP-167_description_th")) {
+			if(LanguageController.MENU_TEXTURE_NAME.Equals(Thai.MENU_TEXTURE_NAME)) {
 				setFontName(defaultThaiFont);
 			}
 			if(GUILayout.Button(LanguageController.MENU_STRING_BACK)) {
@@ -127,7 +127,7 @@ public class GuiController : MonoBehaviour {
 	private void showQualitySettings() {
 		string[] names = QualitySettings.names;
 		int i = 0;
-		if(LanguageController.MENU_TEXTURE_NAME.Equals("Textures/Description/SCP-167_description_th")) {
+		if(LanguageController.MENU_TEXTURE_NAME.Equals(Thai.MENU_TEXTURE_NAME)) {
 			setFontName(defaultThaiFont);
 		}
 		GUILayout.Label(LanguageController.MENU_STRING_QUALITY);

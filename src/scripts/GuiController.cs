@@ -145,7 +145,6 @@ public class GuiController : MonoBehaviour {
 	private void showGameMenu() {
 		GUILayout.BeginArea (new Rect(DEFAULT_LEFT_MARGIN, Screen.height / 2, DEFAULT_MENU_WIDTH, DEFAULT_MENU_HEIGHT));	
 		
-		bool isShowNewGameButton = false;
 		string cameraButtonLabel = LanguageController.MENU_STRING_START_RESEARCH;
 		if(globalClass.isGameWasStart()) {
 			cameraButtonLabel = LanguageController.MENU_STRING_CONTINUE_RESEARCH;

@@ -229,8 +229,7 @@ public class GlobalClass : MonoBehaviour {
 					}
 					isFindedRandomOrientation = true;
 				} while(!isFindedRandomOrientation);				
-				int mapSize = getMapSize() - 1;
-				string scpRoomId = "SCP-167_" + (mapSize + 1) + directionOpenDoor + randomOrientation;
+				string scpRoomId = "SCP-167_" + getMapSize() + directionOpenDoor + randomOrientation;
 				string parentScpRoomId = fullWayArray[getMapSize() - 1].getRoomId();
 				openedScpRoom = new ScpRoom(randomOrientation, directionOpenDoor, scpRoomId, getMapSize() + 1, parentScpRoomId);
 				
@@ -610,7 +609,7 @@ public class GlobalClass : MonoBehaviour {
 		player.SetActive(true);		
 		player.transform.position 				= playerPos;
 		player.transform.rotation				= Quaternion.identity;
-		player.gameObject.transform.GetComponent<MouseLookScp>().initDefaultValues();
+		player.GetComponent<MouseLookScp>().initDefaultValues();
 		cameraPlayer.transform.rotation			= Quaternion.identity;
 		player.SetActive(false);
 		clearMap();

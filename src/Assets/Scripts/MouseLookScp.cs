@@ -50,11 +50,9 @@ public class MouseLookScp : MonoBehaviour
 	                    isScreenTouched = true;
                         if (!isAlreadyTouched || touchCount != previewTouchedFingerCount)
 	                    {
-	                        startTouchPosition = new Vector2(t.position.x, t.position.y);
+	                        startTouchPosition = t.position;
 	                        deltaVectorForAndroidRotation = new Vector2(0, 0);
-                        startCameraPosition = new Vector3(transform.eulerAngles.x,
-                                                 transform.eulerAngles.y,
-                                                 transform.eulerAngles.z);
+                        startCameraPosition = transform.eulerAngles;
                         isAlreadyTouched = true;
 	                    }
 	                    else

@@ -23,12 +23,12 @@ public class ScpOptions : MonoBehaviour {
             }
             else if (scpRoom.getParentRoomId() == globalClass.getScpRoomFromMap(globalClass.getMapSize() - 1).getParentRoomId()
             && scpRoom.getRoomId() != globalClass.getScpRoomFromMap(globalClass.getMapSize() - 1).getRoomId()) {
-                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).gameObject.GetComponentInChildren<ScpOptions>().scpRoom;
+                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
                 reactivateTriggerForDoor(parentScrRoom, scpRoom.getDirectionFromParent());
                 Destroy(this.gameObject);
             }
             else if (scpRoom.getPositionOnMap() - globalClass.getMapSize() > 1) {
-                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).gameObject.GetComponentInChildren<ScpOptions>().scpRoom;
+                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
                 reactivateTriggerForDoor(parentScrRoom, scpRoom.getDirectionFromParent());
                 Destroy(this.gameObject);
             }
@@ -94,19 +94,19 @@ public class ScpOptions : MonoBehaviour {
     }
 
     private void reactivateLeftDoorTrigger(GlobalClass.ScpRoom parentScpRoom) {
-        GameObject room = GameObject.Find(parentScpRoom.getRoomId()).gameObject;
+        GameObject room = GameObject.Find(parentScpRoom.getRoomId());
         Transform wallWithDoor = room.transform.FindChild("WallWithDoorL");
         wallWithDoor.gameObject.GetComponentInChildren<DoorController>().isLeftDoor = true;
     }
 
     private void reactivateCentralDoorTrigger(GlobalClass.ScpRoom parentScpRoom) {
-        GameObject room = GameObject.Find(parentScpRoom.getRoomId()).gameObject;
+        GameObject room = GameObject.Find(parentScpRoom.getRoomId());
         Transform wallWithDoor = room.transform.FindChild("WallWithDoorC");
         wallWithDoor.gameObject.GetComponentInChildren<DoorController>().isCentralDoor = true;
     }
 
     private void reactivateRightDoorTrigger(GlobalClass.ScpRoom parentScpRoom) {
-        GameObject room = GameObject.Find(parentScpRoom.getRoomId()).gameObject;
+        GameObject room = GameObject.Find(parentScpRoom.getRoomId());
         Transform wallWithDoor = room.transform.FindChild("WallWithDoorR");
         wallWithDoor.gameObject.GetComponentInChildren<DoorController>().isRightDoor = true;
     }

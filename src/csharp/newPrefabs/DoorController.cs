@@ -34,7 +34,7 @@ public class DoorController : MonoBehaviour
             baseScpObject = GameObject.Find("SCP-167_base");
 
         globalClass = GlobalClass.instance;
-        parentScpObject = this.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject;
+        parentScpObject = this.transform.parent.parent.parent.gameObject;
     }
 
     public void turnOffAllTrigers()
@@ -308,11 +308,11 @@ public class DoorController : MonoBehaviour
     private void placeScpObject(Vector3 position, Vector3 rotation, GlobalClass.WALL_FOR_DELETE wallForDelete)
     {
         newGameObject = Instantiate(baseScpObject,
-        this.transform.parent.gameObject.transform.parent.gameObject.transform.parent.gameObject.transform.position + position,
+        this.transform.parent.parent.parent.position + position,
         Quaternion.identity);
-        Vector3 initialPivotPosition = newGameObject.transform.Find("PivotCube").transform.position;
+        Vector3 initialPivotPosition = newGameObject.transform.Find("PivotCube").position;
         newGameObject.transform.rotation = Quaternion.Euler(rotation);
-        Vector3 diffrenceInHousePivoy = newGameObject.transform.Find("PivotCube").transform.position - initialPivotPosition;
+        Vector3 diffrenceInHousePivoy = newGameObject.transform.Find("PivotCube").position - initialPivotPosition;
         newGameObject.transform.position -= diffrenceInHousePivoy;
         switch (wallForDelete)
         {

@@ -20,9 +20,9 @@ public class MouseLookScp : MonoBehaviour
 
 	float rotationY = 0F;
     float rotationX = 0F;
-    private int previewTouchedFingerCount = -1;
+    private int previousTouchedFingerCount = -1;
     private GlobalClass globalClass ;
-    Vector3 startCameraPosition;
+    Vector3 startCameraAngles;
 
     private bool isAlreadyTouched;
     Vector2 startTouchPosition = new Vector2(0, 0);
@@ -48,11 +48,11 @@ public class MouseLookScp : MonoBehaviour
 	                if (t.position.x > Screen.width / 4)
 	                {
 	                    isScreenTouched = true;
-                        if (!isAlreadyTouched || touchCount != previewTouchedFingerCount)
+                        if (!isAlreadyTouched || touchCount != previousTouchedFingerCount)
 	                    {
 	                        startTouchPosition = t.position;
 	                        deltaVectorForAndroidRotation = new Vector2(0, 0);
-                        startCameraPosition = transform.eulerAngles;
+                        startCameraAngles = transform.eulerAngles;
                         isAlreadyTouched = true;
 	                    }
 	                    else
@@ -63,8 +63,8 @@ public class MouseLookScp : MonoBehaviour
 	            }
 	            if (isScreenTouched)
 	            {
-                  rotationX = startCameraPosition.y + deltaVectorForAndroidRotation.x;
-                  rotationY = startCameraPosition.x;
+                  rotationX = startCameraAngles.y + deltaVectorForAndroidRotation.x;
+                  rotationY = startCameraAngles.x;
                   WrapAngle(ref rotationY);
                   rotationY -= deltaVectorForAndroidRotation.y;
                   rotationY = Mathf.Clamp (rotationY, minimumY, maximumY);
@@ -79,7 +79,7 @@ public class MouseLookScp : MonoBehaviour
 	        {
 	            isAlreadyTouched = false;
 	        }
-	        previewTouchedFingerCount = touchCount;
+	        previousTouchedFingerCount = touchCount;
 	    }
         else {
 	        if (axes == RotationAxes.MouseXAndY) {

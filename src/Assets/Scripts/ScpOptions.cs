@@ -23,13 +23,13 @@ public class ScpOptions : MonoBehaviour {
             }
             else if (scpRoom.getParentRoomId() == globalClass.getScpRoomFromMap(globalClass.getMapSize() - 1).getParentRoomId()
             && scpRoom.getRoomId() != globalClass.getScpRoomFromMap(globalClass.getMapSize() - 1).getRoomId()) {
-                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
-                reactivateTriggerForDoor(parentScrRoom, scpRoom.getDirectionFromParent());
+                GlobalClass.ScpRoom parentScpRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
+                reactivateTriggerForDoor(parentScpRoom, scpRoom.getDirectionFromParent());
                 Destroy(this.gameObject);
             }
             else if (scpRoom.getPositionOnMap() - globalClass.getMapSize() > 1) {
-                GlobalClass.ScpRoom parentScrRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
-                reactivateTriggerForDoor(parentScrRoom, scpRoom.getDirectionFromParent());
+                GlobalClass.ScpRoom parentScpRoom = GameObject.Find(scpRoom.getParentRoomId()).GetComponentInChildren<ScpOptions>().scpRoom;
+                reactivateTriggerForDoor(parentScpRoom, scpRoom.getDirectionFromParent());
                 Destroy(this.gameObject);
             }
         }

@@ -53,8 +53,8 @@ public class DoorController : MonoBehaviour
             opening = true;
             if (isTeleportInside)
             {
-                GameObject myGameObject = GameObject.FindWithTag("Player");
-                myGameObject.transform.position += new Vector3(0, -100f, 0);
+                GameObject playerObject = GameObject.FindWithTag("Player");
+                playerObject.transform.position += new Vector3(0, -100f, 0);
             }
             if (isRightDoor)
                 openRightDoor();
@@ -92,8 +92,8 @@ public class DoorController : MonoBehaviour
         doorController.isCentralDoor = false;
         doorController.isTeleportInside = true;
 
-        GameObject myGameObject = GameObject.FindWithTag("Player");
-		myGameObject.transform.position += new Vector3(0, 100f, 0);
+        GameObject playerObject = GameObject.FindWithTag("Player");
+		playerObject.transform.position += new Vector3(0, 100f, 0);
 
     }
 
@@ -138,7 +138,7 @@ public class DoorController : MonoBehaviour
                 break;
         }
         GlobalClass.ScpRoom newRoom = globalClass.openRoom(direction);
-        getNewScpObjectToSCene(newRoom, newPosition);
+        getNewScpObjectToScene(newRoom, newPosition);
     }
 
     private void openLeftDoor()
@@ -167,7 +167,7 @@ public class DoorController : MonoBehaviour
                 break;
         }
         GlobalClass.ScpRoom newRoom = globalClass.openRoom(direction);
-        getNewScpObjectToSCene(newRoom, newPosition);
+        getNewScpObjectToScene(newRoom, newPosition);
         GameObject ghostGameObject = newGameObject.transform.FindChild("Ghost_dr_0").gameObject;
         GameObject ghost2GameObject = newGameObject.transform.FindChild("Ghost_dr_29").gameObject;
         globalClass.StartCoroutine(Wait(0.5f, ghostGameObject, ghost2GameObject));
@@ -217,11 +217,11 @@ public class DoorController : MonoBehaviour
                 break;
         }
         GlobalClass.ScpRoom newRoom = globalClass.openRoom(direction);
-        getNewScpObjectToSCene(newRoom, newPosition);
+        getNewScpObjectToScene(newRoom, newPosition);
     }
 
     //Private methods
-    private void getNewScpObjectToSCene(GlobalClass.ScpRoom scpRoom, Vector3 objectPosition)
+    private void getNewScpObjectToScene(GlobalClass.ScpRoom scpRoom, Vector3 objectPosition)
     {
         GlobalClass.MAZE_DIRECTIONS moveDirection = scpRoom.getDirectionFromParent();
         GlobalClass.SCP_ORIENTATION childOrientation = scpRoom.getRoomOrientation();
@@ -312,8 +312,8 @@ public class DoorController : MonoBehaviour
         Quaternion.identity);
         Vector3 initialPivotPosition = newGameObject.transform.Find("PivotCube").position;
         newGameObject.transform.rotation = Quaternion.Euler(rotation);
-        Vector3 diffrenceInHousePivoy = newGameObject.transform.Find("PivotCube").position - initialPivotPosition;
-        newGameObject.transform.position -= diffrenceInHousePivoy;
+        Vector3 differenceInHousePivot = newGameObject.transform.Find("PivotCube").position - initialPivotPosition;
+        newGameObject.transform.position -= differenceInHousePivot;
         switch (wallForDelete)
         {
             case GlobalClass.WALL_FOR_DELETE.CENTER:

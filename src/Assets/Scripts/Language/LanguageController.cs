@@ -6,7 +6,7 @@ public class LanguageController : MonoBehaviour {
     public enum LanguageType { CHINESE, ENGLISH, FRENCH, JAPANESE, KOREAN, POLISH, RUSSIAN, THAI, UKRAINIAN };
 
     //menu
-    public static GameObject menuPlanDescription;
+    public static GameObject menuPlaneDescription;
     public static string MENU_STRING_START_RESEARCH;
     public static string MENU_STRING_RESTART_RESEARCH;
     public static string MENU_STRING_CONTINUE_RESEARCH;
@@ -18,7 +18,7 @@ public class LanguageController : MonoBehaviour {
     public static string MENU_TEXTURE_NAME;
 
     void Start() {
-        menuPlanDescription = GameObject.Find("PlaneScp167Description");
+        menuPlaneDescription = GameObject.Find("PlaneScp167Description");
 
         String lastChoosenLang = PlayerPrefs.GetString("Language");
         if (lastChoosenLang == string.Empty) {
@@ -36,7 +36,7 @@ public class LanguageController : MonoBehaviour {
 
     static void updateTexture() {
         Texture resource = Resources.Load(MENU_TEXTURE_NAME) as Texture;
-        menuPlanDescription.renderer.material.mainTexture = resource;
+        menuPlaneDescription.renderer.material.mainTexture = resource;
     }
 
     public static void SetLanguage(LanguageType language) {
